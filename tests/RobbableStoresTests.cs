@@ -6,6 +6,7 @@ using Xunit;
 
 public class RobbableStoresTests
 {
+    const string ShowBlipsOn = "[settings]\nShowBlips = true\n";
     static readonly Vector3 FirstStore = new Vector3(1735.83f, 6419.51f, 35.0373f);
 
     public RobbableStoresTests()
@@ -24,7 +25,7 @@ public class RobbableStoresTests
     [Fact]
     public void ShowBlipsTruePutsGreenStoreMarkerAtEachStoreSpot()
     {
-        Load("[settings]\nShowBlips = true\n");
+        Load(ShowBlipsOn);
         Blip[] stores = World.GetActiveBlips().Where(b => b.Sprite == BlipSprite.Store).ToArray();
         Assert.Equal(22, stores.Length);
         Assert.Equal(22, stores.Select(b => b.Position).Distinct().Count());
@@ -44,8 +45,8 @@ public class RobbableStoresTests
     [Fact]
     public void ReloadDoesNotDoubleMarkers()
     {
-        Load("[settings]\nShowBlips = true\n");
-        Load("[settings]\nShowBlips = true\n");
+        Load(ShowBlipsOn);
+        Load(ShowBlipsOn);
         Assert.Equal(23, World.GetActiveBlips().Length);
     }
 
@@ -54,7 +55,7 @@ public class RobbableStoresTests
     {
         Blip left = World.CreateBlip(FirstStore);
         Blip nearby = World.CreateBlip(new Vector3(FirstStore.X, FirstStore.Y, FirstStore.Z + 0.01f));
-        Load("[settings]\nShowBlips = true\n");
+        Load(ShowBlipsOn);
         Blip[] blips = World.GetActiveBlips();
         Assert.DoesNotContain(left, blips);
         Assert.Contains(nearby, blips);
